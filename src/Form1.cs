@@ -10,7 +10,6 @@ using System.Threading;
 using System.Windows.Forms;
 
 using SharpSvn;
-using SharpSvn.Security;
 
 using Microsoft.Win32;
 using System.Diagnostics;

@@ -83,6 +83,7 @@ namespace HydroModUpdater2
             {                
                 //Read in the ini file for the server path
                 TextReader tr = new StreamReader(Directory.GetCurrentDirectory() + "\\Plugins\\Hydroplane\\modserver.ini");
+                textBox_ModServer.TextChanged -= textBox_ModServer_TextChanged;
                 textBox_ModServer.Text = tr.ReadLine();
                 SVNrepository = textBox_ModServer.Text;
                 textBox_ModServer.Enabled = false;
@@ -822,8 +823,8 @@ namespace HydroModUpdater2
             {
                 if (DownloadThread.IsAlive)
                 {
-                    DownloadThread.Abort();
                     Process.GetCurrentProcess().Kill();
+                    DownloadThread.Abort();
                 }
             }
         }
@@ -837,7 +838,7 @@ namespace HydroModUpdater2
             dlg.Filter = "rFactor.exe|rfactor.exe";
             if (dlg.ShowDialog() == DialogResult.OK)
             {
-                textBox_rFactorLocation.Text = dlg.FileName.Substring(0, dlg.FileName.LastIndexOf("\\"));
+                textBox_rFactorLocation.Text = Path.GetDirectoryName(dlg.FileName);
             }
             
         }

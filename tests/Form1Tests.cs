@@ -265,7 +265,9 @@ namespace HydroModUpdater2.Tests
                 Assert.True(ended, "the updater is still running");
             }
 
-            Assert.Equal(new[] { "rFactor started" }, File.ReadAllLines(Path.Combine(location, "rFactor.started")));
+            string started = Path.Combine(location, "rFactor.started");
+            WaitFor(() => File.Exists(started));
+            Assert.Equal(new[] { "rFactor started" }, File.ReadAllLines(started));
             Assert.Equal("2", Svn("info", "--show-item", "revision", location).Trim());
             Assert.Equal("track", File.ReadAllText(Path.Combine(location, "GameData", "track.txt")));
             Assert.True(File.Exists(Path.Combine(plugin, "HydroModUpdater.exe")));

@@ -7,6 +7,7 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
+using System.Threading.Tasks;
 using System.Xml;
 
 namespace SharpSvn
@@ -157,7 +158,7 @@ namespace SharpSvn
             start.StandardOutputEncoding = Encoding.UTF8;
             using (Process svn = Process.Start(start))
             {
-                var error = svn.StandardError.ReadToEndAsync();
+                Task<string> error = svn.StandardError.ReadToEndAsync();
                 string line;
                 while ((line = svn.StandardOutput.ReadLine()) != null)
                     onLine(line);

@@ -718,7 +718,7 @@ namespace HydroModUpdater2
                     label_ServerStatus.Invoke(new ServerStatusDelegate(SetServerStatus), new object[] { "Mod download server found!", Color.Green });
                     if (dllcall)
                     {
-                        button_Download_Click(null, EventArgs.Empty);                        
+                        button_Download.Invoke(new EventHandler(button_Download_Click), null, EventArgs.Empty);
                     }
                 }
                 catch (Exception)

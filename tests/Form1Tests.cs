@@ -62,9 +62,7 @@ namespace HydroModUpdater2.Tests
         public void CheckForUpdate_SaysUpdateAvailable()
         {
             string server = Server();
-            string location = Location(true);
-            Svn("checkout", server, location);
-            Commit(server);
+            string location = OutOfDate(server);
             Start(location, server);
 
             Check();
@@ -123,9 +121,7 @@ namespace HydroModUpdater2.Tests
         public void InstallUpdate_RevertsEditsAndUpdates()
         {
             string server = Server();
-            string location = Location(true);
-            Svn("checkout", server, location);
-            Commit(server);
+            string location = OutOfDate(server);
             File.AppendAllText(Path.Combine(location, "GameData", "track.txt"), " edited");
             Start(location, server);
 
@@ -244,9 +240,7 @@ namespace HydroModUpdater2.Tests
         public void DllCall_UpdatesModRevertsEditsAndStartsrFactor()
         {
             string server = Server();
-            string location = Location(true);
-            Svn("checkout", server, location);
-            Commit(server);
+            string location = OutOfDate(server);
             File.AppendAllText(Path.Combine(location, "GameData", "track.txt"), " edited");
             string plugin = Path.Combine(location, "Plugins", "Hydroplane");
             foreach (string file in Directory.GetFiles(Application.StartupPath, "*.dll").Concat(new[] { Path.Combine(Application.StartupPath, "HydroModUpdater.exe") }))
@@ -385,6 +379,15 @@ namespace HydroModUpdater2.Tests
             Run("svnadmin", "create", Path.Combine(root, "repo"));
             Svn("import", "-m", "HydroMod", mod, "file://" + root + "/repo/trunk");
             return "file://" + root + "/repo/trunk";
+        }
+
+        //The mod installed at revision 1 in a folder with rFactor, while the server moves on to revision 2
+        string OutOfDate(string server)
+        {
+            string location = Location(true);
+            Svn("checkout", server, location);
+            Commit(server);
+            return location;
         }
 
         //Revision 2 adds GameData/new.txt

@@ -234,10 +234,10 @@ namespace HydroModUpdater2
         {
             using (SvnClient client = new SvnClient())
             {
-                Uri repos = new Uri(SVNrepository);
-                Uri local = new Uri(rFactorPath);
                 try
                 {
+                    Uri repos = new Uri(SVNrepository);
+                    Uri local = new Uri(rFactorPath, UriKind.RelativeOrAbsolute);
                     SvnInfoEventArgs infoargformod;
                     client.GetInfo(repos, out infoargformod);
 
@@ -306,7 +306,7 @@ namespace HydroModUpdater2
                     downloadButtonText = "Install Mod";
                     button_Download.Invoke(new SetDownloadButtonEnabledDelegate(SetDownloadButtonEnabled), true);
                 } 
-                catch (SvnRepositoryIOException)
+                catch (Exception ex) when (ex is SvnRepositoryIOException || ex is UriFormatException)
                 {
                     ListViewItem ListItem1 = new ListViewItem();
                     ListItem1.SubItems.Add("Unable to connect to Download Server, check your port settings.");
@@ -352,6 +352,13 @@ namespace HydroModUpdater2
                     {
                         client.CleanUp(rFactorPath);
                     }                    
+                    catch (Exception ex)
+                    {
+                        ListViewItem temp = new ListViewItem("Fatal Error");
+                        temp.SubItems.Add(new ListViewItem.ListViewSubItem(temp, ex.Message));
+                        AddListViewItem(temp);
+                        completed = true;
+                    }
                 }
             }
             button_GetStatus.Invoke(new SetStatusButtonEnabledDelegate(SetStatusButtonEnabled), true);
@@ -365,8 +372,15 @@ namespace HydroModUpdater2
                 SvnListArgs args = new SvnListArgs();
                 args.Depth = SvnDepth.Infinity;
 
-                client.GetList(new Uri(SVNrepository), args, out listItems);
-                progressBar_Progress.Invoke(new SetProgressMaxDelegate(SetProgressMax), listItems.Count);
+                try
+                {
+                    client.GetList(new Uri(SVNrepository), args, out listItems);
+                    progressBar_Progress.Invoke(new SetProgressMaxDelegate(SetProgressMax), listItems.Count);
+                }
+                catch (Exception)
+                {
+                    //DownloadMod shows the error
+                }
             }
         }
 
@@ -420,6 +434,13 @@ namespace HydroModUpdater2
                         catch (SvnInvalidNodeKindException ex)
                         {
                             Directory.Delete(ex.Message.Substring(1,ex.Message.IndexOf("'", 1) - 1), true);
+                        }
+                        catch (Exception ex)
+                        {
+                            ListViewItem temp = new ListViewItem("Fatal Error");
+                            temp.SubItems.Add(new ListViewItem.ListViewSubItem(temp, ex.Message));
+                            AddListViewItem(temp);
+                            completed = true;
                         }
                     }
                     catch (SvnObstructedUpdateException ex)
@@ -505,6 +526,20 @@ namespace HydroModUpdater2
                         {
                             Directory.Delete(ex.Message.Substring(1, ex.Message.IndexOf("'", 1) - 1), true);
                         }
+                        catch (Exception ex)
+                        {
+                            ListViewItem temp = new ListViewItem("Fatal Error");
+                            temp.SubItems.Add(new ListViewItem.ListViewSubItem(temp, ex.Message));
+                            AddListViewItem(temp);
+                            completed = true;
+                        }
+                    }
+                    catch (Exception ex)
+                    {
+                        ListViewItem temp = new ListViewItem("Fatal Error");
+                        temp.SubItems.Add(new ListViewItem.ListViewSubItem(temp, ex.Message));
+                        AddListViewItem(temp);
+                        completed = true;
                     }
 
                 }

@@ -38,7 +38,7 @@ namespace HydroModUpdater2.Tests
                 Registry.SetValue("HKEY_LOCAL_MACHINE\\SOFTWARE\\rFactor", "InstallPath", installPath);
             else
                 Registry.LocalMachine.DeleteSubKeyTree("SOFTWARE\\rFactor", false);
-            if (svnserve != null)
+            if (svnserve != null && !svnserve.HasExited)
                 svnserve.Kill();
             Directory.Delete(root, true);
         }
@@ -89,11 +89,18 @@ namespace HydroModUpdater2.Tests
         [Fact]
         public void CheckForUpdate_WithoutServer_SaysUnableToConnect()
         {
-            Start(Location(true), "svn://127.0.0.1:" + FreePort() + "/trunk");
+            string location = Location(true);
+            Start(location, "svn://127.0.0.1:" + FreePort() + "/trunk");
 
             Assert.Equal("Mod download server not found.", Get<Label>("label_ServerStatus").Text);
             Assert.Equal("Unable to connect to Download Server, check your port settings.", Rows().Last());
             Assert.False(Get<Button>("button_Download").Enabled);
+
+            //A server without its scheme
+            form.Close();
+            form.Dispose();
+            Start(location, "127.0.0.1/trunk");
+            Assert.Equal("Unable to connect to Download Server, check your port settings.", Rows().Last());
         }
 
         [Fact]
@@ -115,6 +122,19 @@ namespace HydroModUpdater2.Tests
             Assert.EndsWith("kb Total Transfered", Get<Label>("label_Transfered").Text);
             Assert.Equal("track", File.ReadAllText(Path.Combine(location, "GameData", "track.txt")));
             Assert.True(File.Exists(Path.Combine(location, "rFactor.exe")));
+        }
+
+        [Fact]
+        public void InstallMod_WhenServerGoesAway_ShowsFatalError()
+        {
+            Server();
+            Start(Location(true), Serve() + "/trunk");
+            svnserve.Kill();
+            svnserve.WaitForExit();
+
+            Download();
+
+            Assert.StartsWith("Fatal Error Unable to connect to a repository", Rows().Last());
         }
 
         [Fact]
@@ -140,6 +160,27 @@ namespace HydroModUpdater2.Tests
 
             Assert.Equal("Mod up to date, if having problems click \"Sync Mod Files\" to sync your files with the server.", Rows().Last());
             Assert.Equal("Sync Mod Files", Get<string>("downloadButtonText"));
+        }
+
+        [Fact]
+        public void InstallUpdate_WhenWorkingCopyCantBeWritten_ShowsFatalErrors()
+        {
+            string server = Server();
+            string location = OutOfDate(server);
+            File.AppendAllText(Path.Combine(location, "GameData", "track.txt"), " edited");
+            //A copy of the mod folder that lost the empty .svn/tmp folder
+            Directory.Delete(Path.Combine(location, ".svn", "tmp"));
+            Start(location, server);
+
+            //The revert fails, then the update's cleanup
+            Download();
+            Assert.Equal(2, Rows().Count(r => r.StartsWith("Fatal Error Failed to run the WC DB work queue")));
+
+            //The revert's cleanup fails, then the update's cleanup
+            Check();
+            Download();
+            Assert.Equal(2, Rows().Count(r => r.StartsWith("Fatal Error Failed to run the WC DB work queue")));
+            Assert.Contains("Getting updates...", Rows());
         }
 
         [Fact]
@@ -173,6 +214,10 @@ namespace HydroModUpdater2.Tests
             Get<TextBox>("textBox_rFactorLocation").Text = root;
             WaitFor(() => Get<Label>("label_rFactorStatus").Text == "rFactor not found.");
             Assert.Equal(System.Drawing.Color.Red, Get<Label>("label_rFactorStatus").ForeColor);
+
+            Get<TextBox>("textBox_rFactorLocation").Text = "";
+            Check();
+            Assert.Equal("Mod Not installed, click \"Install Mod\" to install the mod.", Rows().Last());
         }
 
         [Fact]

@@ -79,11 +79,11 @@ namespace HydroModUpdater2
 			}
 			System.IO.File.Move(Application.StartupPath + "\\HydroModUpdater.exe", Application.StartupPath + "\\HydroModUpdater.exe.bak");
 			
+            textBox_ModServer.TextChanged -= textBox_ModServer_TextChanged;
             if (args[0].ToLower().Equals("-dllcall"))
             {                
                 //Read in the ini file for the server path
                 TextReader tr = new StreamReader(Directory.GetCurrentDirectory() + "\\Plugins\\Hydroplane\\modserver.ini");
-                textBox_ModServer.TextChanged -= textBox_ModServer_TextChanged;
                 textBox_ModServer.Text = tr.ReadLine();
                 SVNrepository = textBox_ModServer.Text;
                 textBox_ModServer.Enabled = false;

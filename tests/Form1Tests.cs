@@ -97,6 +97,7 @@ namespace HydroModUpdater2.Tests
             Assert.False(Get<Button>("button_Download").Enabled);
 
             //A server without its scheme
+            Pump(500);
             form.Close();
             form.Dispose();
             Start(location, "127.0.0.1/trunk");

@@ -354,9 +354,7 @@ namespace HydroModUpdater2
                     }                    
                     catch (Exception ex)
                     {
-                        ListViewItem temp = new ListViewItem("Fatal Error");
-                        temp.SubItems.Add(new ListViewItem.ListViewSubItem(temp, ex.Message));
-                        AddListViewItem(temp);
+                        AddFatalError(ex);
                         completed = true;
                     }
                 }
@@ -437,9 +435,7 @@ namespace HydroModUpdater2
                         }
                         catch (Exception ex)
                         {
-                            ListViewItem temp = new ListViewItem("Fatal Error");
-                            temp.SubItems.Add(new ListViewItem.ListViewSubItem(temp, ex.Message));
-                            AddListViewItem(temp);
+                            AddFatalError(ex);
                             completed = true;
                         }
                     }
@@ -453,9 +449,7 @@ namespace HydroModUpdater2
                     }
                     catch (Exception ex)
                     {
-                        ListViewItem temp = new ListViewItem("Fatal Error");
-                        temp.SubItems.Add(new ListViewItem.ListViewSubItem(temp, ex.Message));
-                        AddListViewItem(temp);
+                        AddFatalError(ex);
                         completed = true;
                     }
                 }
@@ -528,17 +522,13 @@ namespace HydroModUpdater2
                         }
                         catch (Exception ex)
                         {
-                            ListViewItem temp = new ListViewItem("Fatal Error");
-                            temp.SubItems.Add(new ListViewItem.ListViewSubItem(temp, ex.Message));
-                            AddListViewItem(temp);
+                            AddFatalError(ex);
                             completed = true;
                         }
                     }
                     catch (Exception ex)
                     {
-                        ListViewItem temp = new ListViewItem("Fatal Error");
-                        temp.SubItems.Add(new ListViewItem.ListViewSubItem(temp, ex.Message));
-                        AddListViewItem(temp);
+                        AddFatalError(ex);
                         completed = true;
                     }
 
@@ -788,6 +778,14 @@ namespace HydroModUpdater2
             {
                 listView1.Items.Add(item);
             }
+        }
+
+        //Show an svn error that ends the job
+        private void AddFatalError(Exception ex)
+        {
+            ListViewItem temp = new ListViewItem("Fatal Error");
+            temp.SubItems.Add(new ListViewItem.ListViewSubItem(temp, ex.Message));
+            AddListViewItem(temp);
         }
 
         protected delegate void SetProgressMaxDelegate(int max);

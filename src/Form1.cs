@@ -563,9 +563,9 @@ namespace HydroModUpdater2
                     }
                     else
                     {
-                        ListViewItem invoice = new ListViewItem(ActionToString(e.Action));
-                        invoice.SubItems.Add(new ListViewItem.ListViewSubItem(invoice, e.FullPath));
-                        AddListViewItem(invoice);
+                        ListViewItem actionItem = new ListViewItem(ActionToString(e.Action));
+                        actionItem.SubItems.Add(new ListViewItem.ListViewSubItem(actionItem, e.FullPath));
+                        AddListViewItem(actionItem);
 
                         if (ActionToString(e.Action) == "Completed")
                         {
@@ -609,9 +609,9 @@ namespace HydroModUpdater2
                     }
                     else
                     {
-                        ListViewItem invoice = new ListViewItem(ActionToString(e.Action));
-                        invoice.SubItems.Add(new ListViewItem.ListViewSubItem(invoice, e.FullPath));
-                        AddListViewItem(invoice);
+                        ListViewItem actionItem = new ListViewItem(ActionToString(e.Action));
+                        actionItem.SubItems.Add(new ListViewItem.ListViewSubItem(actionItem, e.FullPath));
+                        AddListViewItem(actionItem);
 
                         if (ActionToString(e.Action) == "Completed")
                         {
@@ -643,16 +643,16 @@ namespace HydroModUpdater2
                 label_Transfered.Invoke(new ProgressDelegate(client_Progress), new object[] { sender, e });
             else
             {
-                string Progress = "kb";
+                string Unit = "kb";
                 float TransferedProgress = e.Progress / 1024f;
 
                 if (e.Progress > 9999999)
                 {
                     TransferedProgress = TransferedProgress / 1024f;
-                    Progress = "mb";
+                    Unit = "mb";
                 }
 
-                label_Transfered.Text = String.Format("{0:N2}{1} Total Transfered", TransferedProgress, Progress);
+                label_Transfered.Text = String.Format("{0:N2}{1} Total Transfered", TransferedProgress, Unit);
             }
         }
 
@@ -783,9 +783,9 @@ namespace HydroModUpdater2
         //Show an svn error that ends the job
         private void AddFatalError(Exception ex)
         {
-            ListViewItem temp = new ListViewItem("Fatal Error");
-            temp.SubItems.Add(new ListViewItem.ListViewSubItem(temp, ex.Message));
-            AddListViewItem(temp);
+            ListViewItem errorItem = new ListViewItem("Fatal Error");
+            errorItem.SubItems.Add(new ListViewItem.ListViewSubItem(errorItem, ex.Message));
+            AddListViewItem(errorItem);
         }
 
         protected delegate void SetProgressMaxDelegate(int max);
@@ -795,7 +795,7 @@ namespace HydroModUpdater2
         }
 
 
-        protected delegate void SetProgressValueDelegate(int max);
+        protected delegate void SetProgressValueDelegate(int val);
         private void SetProgressValue(int val)
         {
             progressBar_Progress.Value = val;

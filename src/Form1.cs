@@ -237,7 +237,6 @@ namespace HydroModUpdater2
                 try
                 {
                     Uri repos = new Uri(SVNrepository);
-                    Uri local = new Uri(rFactorPath, UriKind.RelativeOrAbsolute);
                     SvnInfoEventArgs infoargformod;
                     client.GetInfo(repos, out infoargformod);
 
@@ -485,8 +484,6 @@ namespace HydroModUpdater2
                 args.Depth = SvnDepth.Infinity;
                 args.Notify += new EventHandler<SvnNotifyEventArgs>(updateArgs_Notify);
 
-                Uri repos = new Uri(SVNrepository);
-
                 Collection<SvnStatusEventArgs> results;
                 SvnStatusArgs argsFiles = new SvnStatusArgs();
                 argsFiles.Depth = SvnDepth.Infinity;
@@ -732,14 +729,12 @@ namespace HydroModUpdater2
         protected delegate void ServerStatusDelegate(String text, Color color);
         private void CheckServerStatus()
         {
-            String repurl = SVNrepository;
-
             using (SvnClient svn = new SvnClient())
             {
                 SvnInfoEventArgs infoargformod;
                 try
                 {
-                    svn.GetInfo(new Uri(repurl), out infoargformod);
+                    svn.GetInfo(new Uri(SVNrepository), out infoargformod);
                     label_ServerStatus.Invoke(new ServerStatusDelegate(SetServerStatus), new object[] { "Mod download server found!", Color.Green });
                     if (dllcall)
                     {
